@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+
+namespace CControls
+{
+    /// <summary>
+    /// Adds nothing to BoxView.
+    /// </summary>
+    public class CustomBox : BoxView
+    {
+        public CustomBox() : base()
+        {
+        }
+    }
+}
