@@ -16,6 +16,8 @@ namespace Reaction
 		public const string Lang_Eng = "eng";
 		static public EnglishTranslatorReader.MessagesListener.MessageProcessor MsgProcessor;
 		public const string AdmobBannerID = "YOUR_ADMOB_BANNER_ID";
+		// The version name, as android:versionName in the Android head's manifest.
+		public static string appVersion = "1.5";
 
 		public static string AppName = "Reaction.Images";
 		public static string Image_AddUser = AppName + ".add-user.png";

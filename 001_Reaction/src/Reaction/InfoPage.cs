@@ -80,7 +80,7 @@ namespace Reaction
 				try
 				{
 					if (this != null)
-						Navigation?.PushAsync(new PrivacyPolicyPage(true));
+						Navigation?.PushModalAsync(new PrivacyPolicyPage(true));
 				}
 				catch { }
 			};

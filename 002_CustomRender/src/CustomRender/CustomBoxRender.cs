@@ -10,6 +10,7 @@ using XamarinFormsGestureRecognizers.Droid;
 using Android.Graphics;
 
 [assembly: ExportRenderer(typeof(BoxView), typeof(CustomRender.CustomBoxRender.FancyAndroidLabelRenderer))] // main field
+[assembly: ExportRenderer(typeof(CControls.CustomAdView), typeof(CustomRender.CustomBoxRender.CustomAdViewRenderer))]
 
 namespace CustomRender
 {

@@ -9,7 +9,6 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.Runtime;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Android.OS;
@@ -22,8 +21,6 @@ using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 
 using System.Collections.Generic;
 using Android.Gms.Ads;
-using Android.Gms.Ads.Formats;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Android.Gms.Common.Apis;
@@ -39,7 +36,6 @@ using Android.Gms.Games.MultiPlayer.TurnBased;
 using Android.Runtime;
 using Android.Gms.Games;
 using MR.Gestures;
-using Java.IO;
 
 using PlayMarketApp.Droid;
 using Plugin.InAppBilling;
@@ -169,6 +165,8 @@ namespace Reaction
             builder.AddApi(GamesClass.API).AddScope(GamesClass.ScopeGames);
             mGoogleApiClient = builder.Build();
 
+            // App reads this activity as its NativeInterface in its constructor.
+            DependencyService.RegisterSingleton<NativeInterface>(this);
             appDB = new App();
             _player = MediaPlayer.Create(global::Xamarin.Forms.Forms.Context, Resource.Raw.medium_death);
             Android.Net.Uri _stdUrl = Android.Net.Uri.Parse("android.resource://com.fix.reaction/raw/beep4");

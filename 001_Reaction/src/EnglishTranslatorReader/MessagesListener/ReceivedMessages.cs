@@ -99,10 +99,10 @@ namespace EnglishTranslatorReader.MessagesListener
                 }
 
                 #region LangCode checks
-                // The comparison language is fixed as "eng", which is cut to "en".
-                if (!string.IsNullOrEmpty("eng"))
+                // The comparison language is the app's, cut to two letters: "eng" to "en".
+                if (!string.IsNullOrEmpty(App.AppProfile.CurLang))
                 {
-                    string code = "eng";
+                    string code = App.AppProfile.CurLang;
                     if (code.Length > 2)
                     {
                         code = code.Substring(0, 2);

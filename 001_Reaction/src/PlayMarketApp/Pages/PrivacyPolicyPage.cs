@@ -45,7 +45,7 @@ namespace PlayMarketApp.Pages
 				{
 					try
 					{
-						Navigation.PopAsync();
+						Navigation.PopModalAsync();
 					}
 					catch { }
 				});
