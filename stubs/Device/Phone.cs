@@ -452,7 +452,7 @@ namespace StandIn
         static void WaitIdle()
         {
             for (int i = 0; i < 3 && Alive; i++)
-                Invoke(() => { });
+                Invoke(Idle);
         }
 
         class MainLoop : SynchronizationContext
