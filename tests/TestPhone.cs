@@ -28,6 +28,8 @@ namespace Reaction.Tests
             Phone.Kill();
             NewProcess(typeof(Phone).Assembly);
             Phone.Online = true;
+            lock (Phone.Notes)
+                Phone.Notes.Clear();
         }
 
         /// <summary>The app's process starts again: static state as a fresh process has it.</summary>
@@ -35,7 +37,7 @@ namespace Reaction.Tests
         {
             Phone.Kill();
             NewProcess(typeof(App).Assembly, typeof(MainActivity).Assembly);
-            Phone.Output = new StreamWriter("/tmp/phone.log", true) { AutoFlush = true };
+            Phone.Output = TextWriter.Null;
             Phone.Start(typeof(SplashScreen.SplashActivity));
         }
 
@@ -64,6 +66,11 @@ namespace Reaction.Tests
         {
             NewPhone();
             Start();
+            Choose(language);
+        }
+
+        public static void Choose(string language)
+        {
             Do("tap " + language);
             Do("tap ontinue");
             Assert.True(Shows("box: Gray"));
@@ -72,6 +79,9 @@ namespace Reaction.Tests
         public static void Do(string command) { Phone.Input(command); }
 
         public static bool Shows(string text, int milliseconds = 5000) { return Phone.WaitFor(() => Phone.Screen.Contains(text), milliseconds); }
+
+        /// <summary>Runs app code on the main thread, as the app's own calls do.</summary>
+        public static void OnMain(Action action) { Phone.WaitFor(() => { action(); return true; }); }
 
         /// <summary>Presses the box until it is red, then lets go as a quick person would.</summary>
         public static void PlayTry()
