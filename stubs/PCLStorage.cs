@@ -73,11 +73,7 @@ namespace PCLStorage
         public Task<IFile> CreateFileAsync(string desiredName, CreationCollisionOption option, CancellationToken cancellationToken = default)
         {
             string path = System.IO.Path.Combine(Path, desiredName);
-            for (int n = 2; File.Exists(path) && option == CreationCollisionOption.GenerateUniqueName; n++)
-                path = System.IO.Path.Combine(Path, System.IO.Path.GetFileNameWithoutExtension(desiredName) + " (" + n + ")" + System.IO.Path.GetExtension(desiredName));
-            if (File.Exists(path) && option == CreationCollisionOption.FailIfExists)
-                throw new IOException("File already exists: " + path);
-            if (!File.Exists(path) || option == CreationCollisionOption.ReplaceExisting)
+            if (option == CreationCollisionOption.ReplaceExisting || !File.Exists(path))
                 File.WriteAllBytes(path, new byte[0]);
             return Task.FromResult<IFile>(new DiskFile(path));
         }

@@ -89,7 +89,7 @@ namespace Reaction.Tests
             Do("press box");
             Assert.True(Shows("box: Yellow"));
             Assert.True(Shows("box: Red", 15000));
-            Thread.Sleep(200);
+            Thread.Sleep(100);
             Do("release box");
         }
 
