@@ -36,7 +36,7 @@ namespace Reaction.Tests
         }
 
         [Fact]
-        public void AMessageKeepsItsCountIntervalAndAdRulesAndCloseClosesTheApp()
+        public void AMessageKeepsItsCountIntervalAdAndLanguageRulesAndCloseClosesTheApp()
         {
             FirstStart();
             var messages = new MessageProcessor("Once.|all|-|-|s|4|1\nEvery 4 minutes.|all|-|-|s|4|5\nAn ad.|all|-|-|s|4|5|g|-|-|true");
@@ -48,6 +48,11 @@ namespace Reaction.Tests
             Do("1");
             OnMain(() => messages.ProcessMsgs(false));
             Assert.True(Shows("box: Gray"));
+
+            App.AppProfile.CurLang = App.Lang_Ru;
+            OnMain(() => new MessageProcessor("Only in Russian.|all|-|-|s|4|1|g|ru").ProcessMsgs(true));
+            Assert.True(Shows("Only in Russian."));
+            Do("1");
 
             OnMain(() => new MessageProcessor("Quit now?|com.fix.reaction|close|q|s|4|1").ProcessMsgs(true));
             Assert.True(Shows("Quit now?"));
