@@ -42,13 +42,8 @@ namespace Android.Content
         public string Title { get; }
         public List<string> Lines { get; }
         public (string Text, int ResultCode)[] Choices { get; }
-        public ActivityFlags Flags { get; private set; }
 
-        public Intent SetFlags(ActivityFlags flags)
-        {
-            Flags = flags;
-            return this;
-        }
+        public Intent SetFlags(ActivityFlags flags) { return this; }
     }
 
     public class IntentSender

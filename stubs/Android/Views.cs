@@ -49,11 +49,10 @@ namespace Android.Views
         public int Top { get; set; }
         public int Right { get; set; } = 360;
         public int Bottom { get; set; } = 400;
-        public Android.Graphics.Color BackgroundColor { get; private set; }
 
         public event EventHandler<TouchEventArgs> Touch;
 
-        public void SetBackgroundColor(Android.Graphics.Color color) { BackgroundColor = color; }
+        public void SetBackgroundColor(Android.Graphics.Color color) { }
 
         /// <summary>Touch listeners first, as Android does; the view's own handling if none.</summary>
         public bool DispatchTouchEvent(MotionEvent e)

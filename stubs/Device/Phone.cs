@@ -37,15 +37,15 @@ namespace StandIn
 
         public static bool Alive { get { return loop != null && !loop.Stopped; } }
 
-        public static (string Package, int VersionCode, string VersionName) Manifest
+        static readonly Lazy<(string, int, string)> manifest = new Lazy<(string, int, string)>(() =>
         {
-            get
-            {
-                var root = XElement.Load(Path.Combine(AppContext.BaseDirectory, "Properties", "AndroidManifest.xml"));
-                XNamespace android = "http://schemas.android.com/apk/res/android";
-                return ((string)root.Attribute("package"), (int)root.Attribute(android + "versionCode"), (string)root.Attribute(android + "versionName"));
-            }
-        }
+            var root = XElement.Load(Path.Combine(AppContext.BaseDirectory, "Properties", "AndroidManifest.xml"));
+            XNamespace android = "http://schemas.android.com/apk/res/android";
+            return ((string)root.Attribute("package"), (int)root.Attribute(android + "versionCode"), (string)root.Attribute(android + "versionName"));
+        });
+
+        /// <summary>The package name and version that the app's AndroidManifest.xml gives.</summary>
+        public static (string Package, int VersionCode, string VersionName) Manifest { get { return manifest.Value; } }
 
         /// <summary>Switches the phone on and starts an activity on it, as Android does at launch.</summary>
         public static void Start(Type launcher)
