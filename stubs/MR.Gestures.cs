@@ -25,11 +25,10 @@ namespace MR.Gestures
     }
 
     /// <summary>
-    /// LongPressing once a touch is held past the long-press time, LongPressed when that touch ends.
+    /// LongPressing once a touch is held past the device's long-press time, LongPressed when that touch ends.
     /// </summary>
     public class BoxViewRenderer : Xamarin.Forms.Platform.Android.BoxRenderer
     {
-        public static int LongPressMilliseconds = 500;
         int touch;
         bool pressing;
         long downTime;
@@ -45,12 +44,12 @@ namespace MR.Gestures
                 int id = ++touch;
                 downTime = e.EventTime;
                 pressing = false;
-                Device.StartTimer(TimeSpan.FromMilliseconds(LongPressMilliseconds), () =>
+                Device.StartTimer(TimeSpan.FromMilliseconds(global::Android.Views.GestureDetector.LongPressTimeout), () =>
                 {
                     if (id == touch)
                     {
                         pressing = true;
-                        box.OnLongPressing(TimeSpan.FromMilliseconds(LongPressMilliseconds));
+                        box.OnLongPressing(TimeSpan.FromMilliseconds(global::Android.Views.GestureDetector.LongPressTimeout));
                     }
                     return false;
                 });
