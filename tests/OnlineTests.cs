@@ -15,12 +15,12 @@ namespace Reaction.Tests
             Phone.Online = false;
             Start();
             Choose("English");
-            Do("net on");
             Do("tap online-stat.png");
             Assert.True(Shows("Google Account is not connected."));
             Do("tap World leaderboard - best reaction");
             Assert.True(Shows("To view the leaderboard need to log in"));
             Do("1");
+            Do("net on");
             Do("tap Log in google games");
             Assert.True(Shows("Account google:" + Environment.UserName));
             Assert.Contains("toast: Connected to Game Service", Phone.Notes);
@@ -38,6 +38,16 @@ namespace Reaction.Tests
             Assert.True(Shows("Signed in as " + Environment.UserName));
             Do("Sign out");
             Assert.True(Phone.WaitFor(() => Phone.Notes.FindAll(n => n == "toast: Connected to Game Service").Count == 2));
+
+            // Signed out while offline, the page opened from the start page connects again.
+            Do("tap Configuring Active Account");
+            Do("net off");
+            Do("Sign out");
+            Assert.True(Shows("Google Account is not connected."));
+            Do("back");
+            Do("net on");
+            Do("tap online-stat.png");
+            Assert.True(Phone.WaitFor(() => Phone.Notes.FindAll(n => n == "toast: Connected to Game Service").Count == 3));
         }
 
         [Fact]

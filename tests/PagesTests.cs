@@ -85,7 +85,9 @@ namespace Reaction.Tests
             Assert.True(Shows("-- Menu --"));
             Do("Settings");
             Assert.True(Shows("tabs: 1 Settings* | 2 Extra"));
-            Do("back");
+            Do("menu");
+            Assert.True(Shows("1. Back"));
+            Do("1");
             Assert.True(Shows("box: Gray"));
 
             PlayTry();
@@ -94,6 +96,7 @@ namespace Reaction.Tests
             Do("rotate");
             Assert.True(Shows("; Attempt №2"));
             Assert.Contains("  ;  Average reaction time:", Phone.Screen);
+            Assert.DoesNotContain("0.0000", Phone.Screen);
 
             Do("back");
             Assert.True(Shows("Are you sure you want to exit the program?"));

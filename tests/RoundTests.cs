@@ -11,6 +11,8 @@ namespace Reaction.Tests
         public void ARoundOfFiveTriesIsGradedAveragedAndSaved()
         {
             FirstStart();
+            // A best round with MathRoundParam's five digits, kept when a try beats the best try.
+            OnMain(() => { var user = App.AppProfile.listsUser[0]; user.BestResul = 0.01234; App.AppProfile.listsUser[0] = user; });
             for (int i = 1; i <= 4; i++)
             {
                 PlayTry();
@@ -27,6 +29,8 @@ namespace Reaction.Tests
 
             string config = Config;
             Assert.Contains("<Count>1</Count>", config);
+            Assert.Contains("<Best>0.01234</Best>", config);
+            Assert.Matches(@"<BestTry>0\.\d{1,4}</BestTry>", config);
             Assert.Single(Regex.Matches(Regex.Match(config, "<BestList>.*</BestList>", RegexOptions.Singleline).Value, "<iteminfo>"));
             Assert.Equal(5, Regex.Matches(Regex.Match(config, "<BestListTry>.*</BestListTry>", RegexOptions.Singleline).Value, "<iteminfo>").Count);
 

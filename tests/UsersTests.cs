@@ -50,6 +50,8 @@ namespace Reaction.Tests
             Assert.DoesNotContain("Anna", Config);
 
             Do("tap ←Back");
+            Assert.True(Shows("box: Gray"));
+            Assert.DoesNotContain("0.0000", Phone.Screen);
             PlayTry();
             Do("tap change-user.png");
             Assert.True(Shows("The current round is not over yet!"));

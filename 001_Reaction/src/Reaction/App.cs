@@ -1080,9 +1080,9 @@ namespace Reaction
 								FromSettings = false;
 								MainPage.Navigation.PushModalAsync(statisticPageOnline);
 
-								// On non-iOS platforms an already connected service is connected
-								// again when the online page opens.
-								if (native.ServiceIsConnected() > 0 && Device.OS != TargetPlatform.iOS ) {
+								// On non-iOS platforms a service that is not connected is
+								// connected when the online page opens.
+								if (native.ServiceIsConnected() < 1 && Device.OS != TargetPlatform.iOS ) {
 									native.ConnectGames();
 								}
 							
@@ -1405,11 +1405,10 @@ namespace Reaction
 				LabelCurrentInfo.Text += Lang.Try + " №" + (CurrentTry-1).ToString () + " " + Lang.From + " " + RoundsInOneTry.ToString() + " : " + Reaction.ToString ("0.000") + " ("+App.GetResultStringFromScore(Reaction)+") ;";
 				App.ReviewTextOrintation ();
 				UserSt ccc = AppProfile.listsUser [CurUser ()];
-				// Only BestTry changes here; the rounding line touches BestResul, not the new best
-				// try.
+				// Only BestTry changes here, rounded to MathRoundParamTry digits.
 				if (Reaction < ccc.BestTry) {
 					ccc.BestTry = Reaction;
-					ccc.BestResul = Math.Round (ccc.BestResul, MathRoundParamTry);
+					ccc.BestTry = Math.Round (ccc.BestTry, MathRoundParamTry);
 				}
 				AppProfile.listsUser [CurUser ()] = ccc;
 

@@ -154,12 +154,11 @@ namespace Reaction
                 // App.CurUser() is read after CurName has been set to the chosen user, so the
                 // index it returns refers to the newly selected profile entry.
                 var us = App.AppProfile.listsUser [App.CurUser ()];
-                // The "0.0000" format uses the current culture, so the "0,0000" check below only
-                // matches where the decimal separator is a comma; under a dot-separator culture a
-                // zero average is shown as "0.0000" rather than blank.
+                // The "0.0000" format uses the current culture, so a zero average is checked in
+                // both the comma and the dot form and shown blank.
                 statAver = us.AvarageRes.ToString ("0.0000");
 
-                if (!string.IsNullOrEmpty (statAver) && statAver == "0,0000")
+                if (!string.IsNullOrEmpty (statAver) && (statAver == "0,0000" || statAver == "0.0000"))
                   statAver = "";
 
                 // best result
@@ -169,10 +168,9 @@ namespace Reaction
                 us = App.AppProfile.listsUser [App.CurUser ()];
                 statbest = us.BestResul.ToString ("0.0000");
 
-                // The best result is compared against "100000,0000", which is treated as "no
-                // result yet" and shown blank; like the average check, this only matches under a
-                // comma-decimal culture.
-                if (!string.IsNullOrEmpty (statbest) && statbest == "100000,0000")
+                // The best result 100000 is treated as "no result yet" and shown blank, in
+                // either decimal separator like the average check.
+                if (!string.IsNullOrEmpty (statbest) && (statbest == "100000,0000" || statbest == "100000.0000"))
                   statbest = "";
 
       

@@ -58,23 +58,22 @@ namespace Reaction
                     App.ReviewTextOrintation();
                     var u = App.AppProfile.listsUser[App.CurUser()];
                     var sa = u.AvarageRes.ToString("0.0000");
-                    // The comparisons with "0,0000" and "100000,0000" expect a comma decimal
-                    // separator, so they only match under cultures that format numbers that way.
-                    if (!string.IsNullOrEmpty(sa) && sa == "0,0000")
+                    // The "no result yet" values are compared in both the comma and the dot form
+                    // of the current culture.
+                    if (!string.IsNullOrEmpty(sa) && (sa == "0,0000" || sa == "0.0000"))
                     {
                         sa = "";
                     }
 
-                    double be = 0.0;
-                    // Because "be" stays 0 when no best result exists, it formats as "0,0000" and
-                    // does not match the "100000,0000" check.
+                    // "be" stays 100000 when no best result exists, so it is shown blank.
+                    double be = 100000;
                     if (App.AppProfile.listsUser[App.CurUser()].BestResul < 100000)
                     {
                         be = (double)App.AppProfile.listsUser[App.CurUser()].BestResul;
                     }
                     var bet = be.ToString("0.0000");
 
-                    if (!string.IsNullOrEmpty(bet) && bet == "100000,0000")
+                    if (!string.IsNullOrEmpty(bet) && (bet == "100000,0000" || bet == "100000.0000"))
                     {
                         bet = "";
                     }

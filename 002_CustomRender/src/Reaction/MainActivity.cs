@@ -395,9 +395,9 @@ namespace Reaction
                 {
                     string[] buttons = new string[1];
 
-                    // With at most one modal page open, the menu offers settings. Deeper in the
-                    // stack, it offers to go back one page.
-                    if (App.StartPage.Navigation.ModalStack.Count <= 1)
+                    // With no modal page open, the menu offers settings. Otherwise it offers to
+                    // go back one page.
+                    if (App.StartPage.Navigation.ModalStack.Count == 0)
                     {
                         buttons[0] = Lang.Settings;
                         var action = await App.StartPage.DisplayActionSheet(Lang.Menu, Lang.Cancel, null, buttons);
