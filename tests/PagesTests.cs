@@ -82,6 +82,8 @@ namespace Reaction.Tests
         {
             FirstStart();
             Do("menu");
+            Do("back");
+            Do("menu");
             Assert.True(Shows("-- Menu --"));
             Do("Settings");
             Assert.True(Shows("tabs: 1 Settings* | 2 Extra"));

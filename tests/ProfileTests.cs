@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -28,12 +29,27 @@ namespace Reaction.Tests
         [Fact]
         public void TheProfileIsSavedAndLoadedBack()
         {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("ru-RU");
             var saved = SavedProfile();
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
             var loaded = Load();
+            CultureInfo.CurrentCulture = culture;
             Assert.Equal(("Anna", "ru", true, true, 2L), (loaded.CurName, loaded.CurLang, loaded.AltView, loaded.DisableGoogleGameService, loaded.CurStats));
             Assert.Equal(saved.listsUser, loaded.listsUser);
             Assert.Equal(saved.listBests, loaded.listBests);
             Assert.Equal(saved.listBestsTry, loaded.listBestsTry);
+
+            // A profile written with decimal commas, as a comma culture wrote it, loads the same.
+            string file = Path.Combine(FileProcessor.GetAppFolderString(), App.FileNameOfAppConfig);
+            File.WriteAllText(file, File.ReadAllText(file).Replace('.', ','));
+            Assert.Equal(saved.listsUser, Load().listsUser);
+            Assert.Equal(saved.listBestsTry, App.AppProfile.listBestsTry);
+
+            // Fewer bytes written over a file leave none of the old ones behind.
+            var bytes = FileProcessor.FileFromPath(file).Result;
+            Assert.True(FileProcessor.WriteBytesToFile(bytes, new byte[] { 1, 2, 3 }).Result && FileProcessor.WriteBytesToFile(bytes, new byte[] { 4 }).Result);
+            Assert.Equal(new byte[] { 4 }, File.ReadAllBytes(file));
         }
 
         [Fact]

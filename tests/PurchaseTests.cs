@@ -46,6 +46,8 @@ namespace Reaction.Tests
             Do("Theme 2");
             Assert.True(Shows("successfully"));
             Do("1");
+            Do("tap Change Theme");
+            Do("back");
             Do("tab 2");
             Assert.DoesNotContain("[Get Premium Account]", Phone.Screen);
             OnMain(() => App.settingsPageForTab.DisplayRetCode(App.native.ByeProduct(1)));

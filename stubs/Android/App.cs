@@ -36,6 +36,9 @@ namespace Android.App
 
         public void Finish() { StandIn.Phone.Finish(this); }
 
+        /// <summary>The device recreates no activity for a configuration change: `rotate` lays the page out in place.</summary>
+        public bool IsChangingConfigurations { get { return false; } }
+
         public void StartActivityForResult(Intent intent, int requestCode) { StandIn.Phone.ShowIntent(this, intent, requestCode); }
     }
 }

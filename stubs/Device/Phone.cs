@@ -354,13 +354,14 @@ namespace StandIn
 
         static string Indent(string s) { return "   " + (s ?? "").Replace("\r", "").Replace("\n", "\n   "); }
 
+        /// <summary>Null is the back key dismissing the dialog: an alert answers false (as its cancel button does), a sheet null, as on Android.</summary>
         static void Answer(object dialog, string choice)
         {
             dialogs.Remove(dialog);
             if (dialog is AlertArguments alert)
                 alert.SetResult(choice != null);
             else
-                ((ActionSheetArguments)dialog).SetResult(choice ?? ((ActionSheetArguments)dialog).Cancel);
+                ((ActionSheetArguments)dialog).SetResult(choice);
         }
 
         static void Walk(Element element)

@@ -67,11 +67,10 @@ namespace Reaction
                         if (!what) return;
                     }
 
-                    // The limit compared here is App.MaxUsersCurrent, but the message always shows
-                    // the number 3.
+                    // The limit compared here and shown is App.MaxUsersCurrent.
                     if (App.AppProfile.listsUser.Count() >= App.MaxUsersCurrent)
                     {
-                        await DisplayAlert(Lang.Error, Lang.YouHaveLimitTo + 3.ToString() + Lang.LimitUsersTryGiveMore, "Ок");
+                        await DisplayAlert(Lang.Error, Lang.YouHaveLimitTo + App.MaxUsersCurrent.ToString() + Lang.LimitUsersTryGiveMore, "Ок");
                         return;
                     }
 

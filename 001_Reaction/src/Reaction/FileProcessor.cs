@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using System.Xml.Linq;
 using PCLStorage;
 using System.IO;
+using System.Globalization;
 
 namespace Reaction {
     public class FileProcessor {
@@ -233,10 +234,11 @@ namespace Reaction {
                 if ((file == null) || (DataToWrite == null) || (DataToWrite.Length == 0)) {
                     return false;
                 }
-                // ReadAndWrite overwrites from the start without truncating. A shorter array
-                // leaves old bytes after it.
+                // ReadAndWrite overwrites from the start without truncating, so the file is cut
+                // to the new length: no old bytes stay after a shorter array.
                 using (Stream str = await file.OpenAsync(PCLStorage.FileAccess.ReadAndWrite).ConfigureAwait(false)) {
                     await str.WriteAsync(DataToWrite, 0, DataToWrite.Length).ConfigureAwait(false);
+                    str.SetLength(DataToWrite.Length);
                 }
                 return true;
 
@@ -304,16 +306,15 @@ namespace Reaction {
                 Double Res5 = Res3 + Res4 + (BestRes - Count);
                 Double Res6 = Res5 + 1;
                 DDDD = Res6;
-                // Double.ToString uses the current culture. The same numbers can give a different
-                // string under another decimal separator, so a file saved under one culture may
-                // fail the check under another.
-                String Res = DDDD.ToString();
+                // The invariant culture gives the same string under any device culture; a comma
+                // in a value saved before is read as the decimal point by ValideCValue.
+                String Res = DDDD.ToString(CultureInfo.InvariantCulture);
                 // Drops the first character. Continuing the example, "100001.225" becomes
                 // "00001.225", and the method then returns "00001.2257100000".
                 if (Res.Length > 1) {
                     Res = Res.Substring(1);
                 }
-                return Res + "7" + BestRes;
+                return Res + "7" + BestRes.ToString(CultureInfo.InvariantCulture);
             } catch {
 
             }
@@ -326,7 +327,7 @@ namespace Reaction {
                 String NewCValue = CalcCValue(Avarage, BestRes, Count);
                 // The comparison ignores case, so a stored value that differs only in letter case,
                 // for example an "E" exponent, still passes.
-                if (String.Compare(FixCValue, NewCValue, StringComparison.CurrentCultureIgnoreCase) == 0) {
+                if (String.Compare(FixCValue.Replace(',', '.'), NewCValue, StringComparison.CurrentCultureIgnoreCase) == 0) {
                     return true;
                 }
             } catch {
@@ -367,10 +368,10 @@ namespace Reaction {
                             try {
                                 XElement UserRoot = new XElement("UserInfo");
 
-                                XElement r0 = new XElement("Avarage", App.AppProfile.listsUser[i].AvarageRes.ToString());
-                                XElement r1 = new XElement("Best", App.AppProfile.listsUser[i].BestResul.ToString());
+                                XElement r0 = new XElement("Avarage", App.AppProfile.listsUser[i].AvarageRes.ToString(CultureInfo.InvariantCulture));
+                                XElement r1 = new XElement("Best", App.AppProfile.listsUser[i].BestResul.ToString(CultureInfo.InvariantCulture));
                                 XElement r2 = new XElement("Count", App.AppProfile.listsUser[i].Count.ToString());
-                                XElement r4 = new XElement("BestTry", App.AppProfile.listsUser[i].BestTry.ToString());
+                                XElement r4 = new XElement("BestTry", App.AppProfile.listsUser[i].BestTry.ToString(CultureInfo.InvariantCulture));
                                 // The check value is computed from the same in-memory values
                                 // written into Avarage, Best and Count. Load recomputes it from
                                 // the parsed strings, so ToString and parse must round-trip for
@@ -408,7 +409,7 @@ namespace Reaction {
                                 break;
                             }
                             XElement r0 = new XElement("Name", App.AppProfile.listBests[i].NameUser);
-                            XElement r1 = new XElement("Best", App.AppProfile.listBests[i].BestResult.ToString());
+                            XElement r1 = new XElement("Best", App.AppProfile.listBests[i].BestResult.ToString(CultureInfo.InvariantCulture));
                             XElement r2 = new XElement("iteminfo", r0, r1);
                             RootBestList.Add(r2);
 
@@ -429,7 +430,7 @@ namespace Reaction {
                                 break;
                             }
                             XElement r0 = new XElement("Name", App.AppProfile.listBestsTry[i].NameUser);
-                            XElement r1 = new XElement("Best", App.AppProfile.listBestsTry[i].BestResult.ToString());
+                            XElement r1 = new XElement("Best", App.AppProfile.listBestsTry[i].BestResult.ToString(CultureInfo.InvariantCulture));
                             XElement r2 = new XElement("iteminfo", r0, r1);
                             RootBestListTry.Add(r2);
 
@@ -577,7 +578,7 @@ namespace Reaction {
                                 try {
                                     String Val = item.Element("Avarage").Value;
                                     if (!string.IsNullOrEmpty(Val)) {
-                                        double.TryParse(Val, out fix.AvarageRes);
+                                        double.TryParse(Val.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out fix.AvarageRes);
                                     }
                                 } catch {
 
@@ -585,7 +586,7 @@ namespace Reaction {
                                 try {
                                     String Val = item.Element("Best").Value;
                                     if (!string.IsNullOrEmpty(Val)) {
-                                        double.TryParse(Val, out fix.BestResul);
+                                        double.TryParse(Val.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out fix.BestResul);
                                     }
                                 } catch {
 
@@ -601,7 +602,7 @@ namespace Reaction {
                                 try {
                                     String Val = item.Element("BestTry").Value;
                                     if (!string.IsNullOrEmpty(Val)) {
-                                        double.TryParse(Val, out fix.BestTry);
+                                        double.TryParse(Val.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out fix.BestTry);
                                     }
                                 } catch {
 
@@ -642,7 +643,7 @@ namespace Reaction {
                                         String ItemVal_1 = (String)item.Element("Name").Value;
                                         // Double.Parse throws on a bad value. The catch skips only
                                         // that entry.
-                                        double ItemVal_2 = Double.Parse(item.Element("Best").Value);
+                                        double ItemVal_2 = Double.Parse(item.Element("Best").Value.Replace(',', '.'), CultureInfo.InvariantCulture);
                                         if ((!String.IsNullOrEmpty(ItemVal_1)) && (ItemVal_2 != 0)) {
                                             // Entries are appended to the existing list, so
                                             // loading twice into the same profile can duplicate
@@ -670,7 +671,7 @@ namespace Reaction {
                                 foreach (XElement item in query) {
                                     try {
                                         String ItemVal_1 = (String)item.Element("Name").Value;
-                                        double ItemVal_2 = Double.Parse(item.Element("Best").Value);
+                                        double ItemVal_2 = Double.Parse(item.Element("Best").Value.Replace(',', '.'), CultureInfo.InvariantCulture);
                                         if ((!String.IsNullOrEmpty(ItemVal_1)) && (ItemVal_2 != 0)) {
                                             if ((profile.listBestsTry != null) && (profile.listBestsTry.Count() < App.MaxLimitBestsTry)) {
                                                 BestSt Res = new BestSt();

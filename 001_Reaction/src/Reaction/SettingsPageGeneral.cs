@@ -247,9 +247,8 @@ namespace Reaction
 
 					string[] Variants = new string[]{ Lang.Theme1, Lang.Theme2};
 					var act = await DisplayActionSheet(Lang.SwitchStyle, Lang.Cancel, null, Variants);
-					// Dismissing the sheet may return null rather than Cancel; null falls through
-					// as theme 1.
-					if (act == Lang.Cancel)
+					// Dismissing the sheet returns null rather than Cancel; both keep the theme.
+					if (act == Lang.Cancel || act == null)
 						return;
 					bool altView = false;
 					if (act == Lang.Theme2)

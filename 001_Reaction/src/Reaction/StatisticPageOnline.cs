@@ -274,10 +274,6 @@ namespace Reaction
 					}
 				};
 				
-                // This must run after LoadMLeaderBoardPro and the account buttons and labels are
-                // created, because SetSome sets their visibility and text from the current
-                // connection state.
-                SetSome();
 				Button BtnAchievementsView = new Button() { Text = Lang.Achievements, TextColor = Color.White, BackgroundColor = App.Color_BackroundButtons, HorizontalOptions = LayoutOptions.CenterAndExpand};
 				BtnAchievementsView.Clicked += (sender, o) => 
 				{
@@ -366,6 +362,10 @@ namespace Reaction
 				main.Children.Add(LoadMLeaderBoardS);
 				main.Children.Add(LoadMLeaderBoardSAttempt);
 				main.Children.Add(LoadMLeaderBoardPro);
+                // This must run after LoadMLeaderBoardPro, the account buttons and labels and, on
+                // iOS, ChangeSettingsView are created, because SetSome sets their visibility and
+                // text from the current connection state.
+                SetSome();
 
 
 

@@ -268,9 +268,10 @@ namespace Reaction
                     }
                 }
                 catch { }
-                // The process is killed after the ad and the games client are released. The outer
-                // catch still kills it if cleanup throws past the inner catch.
-                Android.OS.Process.KillProcess(Android.OS.Process.MyPid());
+                // The process is killed after the ad and the games client are released, unless a
+                // configuration change is recreating the activity. The outer catch still kills it
+                // if cleanup throws past the inner catch.
+                if (!IsChangingConfigurations) { Android.OS.Process.KillProcess(Android.OS.Process.MyPid()); }
             }
             catch { Android.OS.Process.KillProcess(Android.OS.Process.MyPid()); }
 
@@ -401,7 +402,7 @@ namespace Reaction
                     {
                         buttons[0] = Lang.Settings;
                         var action = await App.StartPage.DisplayActionSheet(Lang.Menu, Lang.Cancel, null, buttons);
-                        if (action == Lang.Cancel) { return; }
+                        if (action == Lang.Cancel || action == null) { return; }
 
                         // The settings page is pushed only when settingsPageForTab has been set.
                         if (App.settingsPageForTab != null)
@@ -414,7 +415,7 @@ namespace Reaction
                     {
                         buttons[0] = Lang.Back;
                         var action = await App.StartPage.DisplayActionSheet(Lang.Menu, Lang.Cancel, null, buttons);
-                        if (action == Lang.Cancel) { return; }
+                        if (action == Lang.Cancel || action == null) { return; }
 
                         await App.StartPage.Navigation.PopModalAsync();
                     }

@@ -108,7 +108,7 @@ namespace EnglishTranslatorReader.MessagesListener
                         code = code.Substring(0, 2);
                     }
 
-                    if (LangCode.ToLower() != AnyCode && LangCode != code.ToLower())
+                    if (LangCode.ToLower() != AnyCode && LangCode.ToLower() != code.ToLower())
                     {
                         return false;
                     }

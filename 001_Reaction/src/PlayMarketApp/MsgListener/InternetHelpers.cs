@@ -26,8 +26,11 @@ namespace PlayMarketApp.MsgListener
                 HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(url);
                 webRequest.Method = "GET";
                 // ConfigureAwait(false) means the rest of this method can run off the UI thread.
-                WebResponse response = await Task<WebResponse>.Factory.FromAsync(webRequest.BeginGetResponse, webRequest.EndGetResponse, null).ConfigureAwait(false);
-                return await new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8).ReadToEndAsync().ConfigureAwait(false);
+                using (WebResponse response = await Task<WebResponse>.Factory.FromAsync(webRequest.BeginGetResponse, webRequest.EndGetResponse, null).ConfigureAwait(false))
+                using (StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8))
+                {
+                    return await reader.ReadToEndAsync().ConfigureAwait(false);
+                }
             }
             catch (Exception e1)
             {
