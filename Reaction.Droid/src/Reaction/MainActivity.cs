@@ -152,7 +152,7 @@ namespace Reaction
 
             global::Xamarin.Forms.Forms.Init(this, bundle);
 
-            Lang.InitLang("eng");
+            Lang.InitLang(App.Lang_Eng);
 
             // The current activity is set before billing is configured, so the plugin has an
             // activity for purchase flows.
@@ -241,7 +241,7 @@ namespace Reaction
                 {
                      App.AppProfile.UserModePro = false;
                      App.AppProfile.IsSoundMode = false;
-                     App.RoundsInOneTry = 5;
+                     App.RoundsInOneTry = App.TrysInRoundStandard;
                 }
 
                 App.SetInAppParams();

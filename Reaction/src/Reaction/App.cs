@@ -700,7 +700,7 @@ namespace Reaction
 
 
 		public static int CurrentPageID = 1;
-		public static int MaxUsersCurrent = 3;
+		public static int MaxUsersCurrent = MaxUsersFree;
 
 		public static void LongPressed(long Time)
 		{
@@ -747,7 +747,7 @@ namespace Reaction
 		public static double CurrentReactionInRound = 0;
 		public static double DeltaUni = 0.049;
 
-		public static int RoundsInOneTry = 5;
+		public static int RoundsInOneTry = TrysInRoundStandard;
 		public static int CurrentTry = 1;
 
 		public bool RoundInProgress()

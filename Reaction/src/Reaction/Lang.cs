@@ -609,7 +609,7 @@ namespace Reaction
                 // default.
                 switch (CurrentLanguage)
                 {
-                    case "ru":
+                    case App.Lang_Ru:
                         InitLangRu();
                         // The iOS overrides must run after InitLangRu. The reverse order would let
                         // the pack values overwrite the device-specific wording. Device.OS is read
@@ -622,7 +622,7 @@ namespace Reaction
                         break;
                     // The English key is "eng", not a two-letter code. Any stored setting or menu
                     // that passes a language has to use this spelling.
-                    case "eng":
+                    case App.Lang_Eng:
                         InitLangEng();
                         if (Xamarin.Forms.Device.OS == Xamarin.Forms.TargetPlatform.iOS)
                         {

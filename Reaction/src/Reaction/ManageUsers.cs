@@ -44,11 +44,11 @@ namespace Reaction
 
               // если превышен лимит пользователей выводим сообщение
 
-              if (App.MaxUsersCurrent == 3)
-                DisplayAlert (Lang.Error, Lang.YouHaveLimitTo + 3.ToString () + Lang.LimitUsersTryGiveMore, "Ок");
+              if (App.MaxUsersCurrent == App.MaxUsersFree)
+                DisplayAlert (Lang.Error, Lang.YouHaveLimitTo + App.MaxUsersFree.ToString () + Lang.LimitUsersTryGiveMore, "Ок");
 
-              if (App.MaxUsersCurrent == 100)
-                DisplayAlert (Lang.Error, Lang.HaveLimit + " = " + 100.ToString () + Lang.CantExtendLimits, "Ок");
+              if (App.MaxUsersCurrent == App.MaxUsersPremium)
+                DisplayAlert (Lang.Error, Lang.HaveLimit + " = " + App.MaxUsersPremium.ToString () + Lang.CantExtendLimits, "Ок");
 
               }
 

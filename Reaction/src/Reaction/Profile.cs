@@ -23,7 +23,7 @@ namespace Reaction {
             UserModePro = false;
 
             CurName = "Unnamed";
-            CurLang = "eng";
+            CurLang = App.Lang_Eng;
 
 
             listsUser = new ObservableCollection<UserSt>();
@@ -53,10 +53,10 @@ namespace Reaction {
             set {
                 userModePro = value;
                 if (userModePro) {
-                    App.RoundsInOneTry = 15;
+                    App.RoundsInOneTry = App.TrysInRoundProfi;
                 } else {
                     if (IsSoundMode == false) {
-                        App.RoundsInOneTry = 5;
+                        App.RoundsInOneTry = App.TrysInRoundStandard;
                     }
                 }
             }
@@ -71,10 +71,10 @@ namespace Reaction {
             set {
                  isSoundMode = value;
                 if (isSoundMode) {
-                    App.RoundsInOneTry = 10;
+                    App.RoundsInOneTry = App.TrysInRoundSound;
                 } else {
                     if (UserModePro == false) {
-                        App.RoundsInOneTry = 5;
+                        App.RoundsInOneTry = App.TrysInRoundStandard;
                     }
                 }
             }

@@ -140,7 +140,7 @@ namespace Reaction
 					if (await DisplayAlert(Lang.Information, Lang.DoYouWantSwitchToStandardMode, Lang.Yes, Lang.No))
 					{
 						// Each mode fixes its own rounds per try: standard 5, sound 10, pro 15.
-						App.RoundsInOneTry = 5;
+						App.RoundsInOneTry = App.TrysInRoundStandard;
 						App.AppProfile.IsSoundMode = false;
 						App.AppProfile.UserModePro = false;
 
@@ -178,7 +178,7 @@ namespace Reaction
 					{
 						App.AppProfile.IsSoundMode = true;
 						App.AppProfile.UserModePro = false;
-						App.RoundsInOneTry = 10;
+						App.RoundsInOneTry = App.TrysInRoundSound;
 
 						// Only the switch to sound mode resets the round; the other switches keep
 						// it and just redraw the counter with the new rounds per try.
@@ -214,7 +214,7 @@ namespace Reaction
 						App.AppProfile.IsSoundMode = false;
 						App.AppProfile.UserModePro = true;
 
-						App.RoundsInOneTry = 15;
+						App.RoundsInOneTry = App.TrysInRoundProfi;
 
 						await OnChangeMode(false);
 					}
@@ -304,28 +304,28 @@ namespace Reaction
 					// The title is bilingual so it can be read whatever language is active.
 					var act = await DisplayActionSheet("Choose language/Выберите язык", Lang.Cancel, null, Variants);
 					if (act == Variants[0])
-						if (App.AppProfile.CurLang != "eng")
+						if (App.AppProfile.CurLang != App.Lang_Eng)
 							if (await DisplayAlert(Lang.Attantion, Lang.AskBeforeChangeLanguage, Lang.Yes, Lang.No))
 							{
-								App.AppProfile.CurLang = "eng";
+								App.AppProfile.CurLang = App.Lang_Eng;
 								await App.fileProc.SaveAppProfile (App.AppProfile);
 								// The app closes right after saving, so the new language takes
 								// effect on the next start.
 								App.native.CloseApp ();
 							}
 					if (act == Variants [1])
-						if (App.AppProfile.CurLang != "ru")
+						if (App.AppProfile.CurLang != App.Lang_Ru)
 							if (await DisplayAlert(Lang.Attantion, Lang.AskBeforeChangeLanguage, Lang.Yes, Lang.No))
 							{
-								App.AppProfile.CurLang = "ru";
+								App.AppProfile.CurLang = App.Lang_Ru;
 								await App.fileProc.SaveAppProfile (App.AppProfile);
 								App.native.CloseApp ();
 							}
 
 					// Reached only when the chosen language was already active, because a real
 					// change closes the app first.
-					if (act == Variants [0] && App.AppProfile.CurLang == "eng" ||
-					      act == Variants [1] && App.AppProfile.CurLang == "ru") {
+					if (act == Variants [0] && App.AppProfile.CurLang == App.Lang_Eng ||
+					      act == Variants [1] && App.AppProfile.CurLang == App.Lang_Ru) {
 						await DisplayAlert (Lang.Information, Lang.Success, "Ок");
 					}
 				}
