@@ -329,7 +329,7 @@ namespace Reaction
 
                 // Billing results are handed to the plugin first, so every request code still
                 // reaches the Games-specific checks below.
-                if (requestCode == REQUEST_CODE_RESOLVE_ERR && (int)resultCode == (int)Result.Ok)
+                if (requestCode == REQUEST_CODE_RESOLVE_ERR && resultCode == Result.Ok)
                 {
                     // If we have a successful result, try to sign in again.
                     // Google Play services was able to resolve an error.
@@ -459,7 +459,7 @@ namespace Reaction
                     // connect text.
                     try
                     { App.NameOfGoogleSevice = GamesClass.GetCurrentAccountName(mGoogleApiClient); }
-                    catch (Exception s)
+                    catch
                     { }
 
                     if (string.IsNullOrEmpty(App.NameOfGoogleSevice))
@@ -473,7 +473,7 @@ namespace Reaction
 
                     App.statisticPageOnline.SetSome();
                 }
-                catch(Exception s) { }
+                catch { }
 
 
                 try
@@ -535,7 +535,7 @@ namespace Reaction
             {
                 try
                 { result.StartResolutionForResult(this, REQUEST_CODE_RESOLVE_ERR); }
-                catch (Android.Content.IntentSender.SendIntentException e)
+                catch (Android.Content.IntentSender.SendIntentException)
                 {
                     // The intent was canceled before it was sent. Return to the default
                     // state and attempt to connect to get an updated ConnectionResult.
@@ -577,9 +577,7 @@ namespace Reaction
                 else if (!App.native.isOnline())
                 { return 3; }
 
-                bool tmp = _ByeProduct(ProductNum);
-
-                if (!tmp)
+                if (!_ByeProduct(ProductNum))
                 { return 4; }
                 ret = 1;
             }
@@ -626,9 +624,8 @@ namespace Reaction
                 }
                 return "";
             }
-            catch(Exception error)
+            catch
             {
-                string str = error.Message;
                 return "";
             }
         }
@@ -721,9 +718,8 @@ namespace Reaction
 
                 }
             }
-            catch (Exception w)
+            catch
             {
-                string m = w.Message;
             }
 
         }
@@ -750,7 +746,7 @@ namespace Reaction
 
                 }
             }
-            catch (Exception Q)
+            catch
             { }
         }
 
@@ -897,7 +893,7 @@ namespace Reaction
                     }
                 }
             }
-            catch (Exception Q)
+            catch
             { }
 
         }
@@ -1039,7 +1035,7 @@ namespace Reaction
                     }
                 }
             }
-            catch (Exception Q)
+            catch
             { }
         }
 
@@ -1151,7 +1147,7 @@ namespace Reaction
                     }
                 }
             }
-            catch (Exception Q)
+            catch
             { }
         }
 
@@ -1300,7 +1296,7 @@ namespace Reaction
 
                 }
             }
-            catch (Exception Q)
+            catch
             { }
         }
 

@@ -144,8 +144,7 @@ namespace Reaction
             var framesc = new Frame();
             framesc.Content = sv;
             framesc.OutlineColor = Color.Black;
-            var frame1 = framesc;
-            s.Children.Add(frame1);
+            s.Children.Add(framesc);
 
             
             s.Padding = new Thickness(2);

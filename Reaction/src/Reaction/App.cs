@@ -402,7 +402,7 @@ namespace Reaction
 				InProgress = false;
 				SomeLock = false;
 				LabelInBox.Text = Lang.PressGrayUntilRed;
-				TryRoundLabel.Text = (0).ToString () + "/" + RoundsInOneTry.ToString ();
+				TryRoundLabel.Text = "0/" + RoundsInOneTry.ToString ();
 				LabelCurrentInfo.IsVisible = false;
 				LabelCurrentInfo.Text = "";
 			}
@@ -705,10 +705,9 @@ namespace Reaction
 		public static void LongPressed(long Time)
 		{
 			try{
-				long fixTime = Time;
 				if (InProgress == true)
 				{
-					FixTime = fixTime;
+					FixTime = Time;
 					FixRCl ();
 				}
 				else
@@ -870,7 +869,7 @@ namespace Reaction
 				if (AppProfile.UserModePro == true)
 					RoundsInOneTry = TrysInRoundProfi;
 				
-				TryRoundLabel = new Label{Text = (0).ToString() + "/" + RoundsInOneTry.ToString (), TextColor = Color.Black};
+				TryRoundLabel = new Label{Text = "0/" + RoundsInOneTry.ToString (), TextColor = Color.Black};
 				TryRoundLabel.FontAttributes = FontAttributes.Bold;
 				TryRoundLabel.FontSize = 20;
 				TryRoundLabel.HorizontalOptions = LayoutOptions.Start;
@@ -1135,8 +1134,7 @@ namespace Reaction
 						}
 					}; 
 
-				Image Premium1 = null;
-				Premium1 = new Image{ Aspect = Aspect.AspectFit,HeightRequest = widthIcons - 22, WidthRequest = widthIcons - 22, Source = ImageSource.FromResource(Image_Premium), HorizontalOptions = LayoutOptions.EndAndExpand };
+				Image Premium1 = new Image{ Aspect = Aspect.AspectFit,HeightRequest = widthIcons - 22, WidthRequest = widthIcons - 22, Source = ImageSource.FromResource(Image_Premium), HorizontalOptions = LayoutOptions.EndAndExpand };
 				Premium1.GestureRecognizers.Add (tapGestureRecognizer);
 
 				MakePanelStacks();
@@ -1226,15 +1224,13 @@ namespace Reaction
 						StartPage.Padding = new Thickness (0, 20, 0, 0);
 				}
 
-				TStartPage ss = StartPage;
-
 				StackLayout Page1 = new StackLayout ();
 				Page1.Children.Add(new ScrollView{ Content = v1, Padding = new Thickness(7, 0), VerticalOptions = LayoutOptions.FillAndExpand});
 				Page1.Children.Add (ad);
 				Page1.VerticalOptions = LayoutOptions.FillAndExpand;
 				Page1.HorizontalOptions = LayoutOptions.FillAndExpand;
 
-				ss.Content = Page1;
+				StartPage.Content = Page1;
 			}
 			catch
 			{
@@ -1352,11 +1348,9 @@ namespace Reaction
 				// Environment.TickCount counts milliseconds, but new TimeSpan(long) takes 100-ns
 				// ticks, so TotalMilliseconds here is the raw difference divided by 10000;
 				// multiplying by 10 leaves the value equal to milliseconds / 1000, i.e. seconds.
-				// Example: a 250 ms hold gives 2500 ticks, 0.25 ms, then 2.5 after the next
-				// step... rounding happens first, on the tiny value, with MathRoundParamTry
-				// digits.
-				var tss = (FixTime - startedTime);
-				TimeSpan timeSpan = new TimeSpan(tss);
+				// Example: a 250 ms hold gives 250 ticks, 0.025 ms, then 0.25 after the * 10;
+				// rounding happens first, on the tiny value, with MathRoundParamTry digits.
+				TimeSpan timeSpan = new TimeSpan(FixTime - startedTime);
 
 				// Rounding to MathRoundParamTry (4) digits before the *10 means the stored
 				// reaction keeps at most 3 decimals of seconds, which is why the per-try text

@@ -298,17 +298,15 @@ namespace Reaction {
         /// </summary>
         public String CalcCValue(Double Avarage, Double BestRes, Int64 Count) {
             try {
-                Double DDDD;
                 Double Res_1 = 471.225 + Avarage;
                 Double Res2 = Res_1 % 3;
                 Double Res3 = Res2 + Avarage;
                 Double Res4 = Count / 2.5;
                 Double Res5 = Res3 + Res4 + (BestRes - Count);
                 Double Res6 = Res5 + 1;
-                DDDD = Res6;
                 // The invariant culture gives the same string under any device culture; a comma
                 // in a value saved before is read as the decimal point by ValideCValue.
-                String Res = DDDD.ToString(CultureInfo.InvariantCulture);
+                String Res = Res6.ToString(CultureInfo.InvariantCulture);
                 // Drops the first character. Continuing the example, "100001.225" becomes
                 // "00001.225", and the method then returns "00001.2257100000".
                 if (Res.Length > 1) {
@@ -640,7 +638,7 @@ namespace Reaction {
                                 IEnumerable<XElement> query = FixXE.Descendants("iteminfo");
                                 foreach (XElement item in query) {
                                     try {
-                                        String ItemVal_1 = (String)item.Element("Name").Value;
+                                        String ItemVal_1 = item.Element("Name").Value;
                                         // Double.Parse throws on a bad value. The catch skips only
                                         // that entry.
                                         double ItemVal_2 = Double.Parse(item.Element("Best").Value.Replace(',', '.'), CultureInfo.InvariantCulture);
@@ -670,7 +668,7 @@ namespace Reaction {
                                 IEnumerable<XElement> query = FixXE.Descendants("iteminfo");
                                 foreach (XElement item in query) {
                                     try {
-                                        String ItemVal_1 = (String)item.Element("Name").Value;
+                                        String ItemVal_1 = item.Element("Name").Value;
                                         double ItemVal_2 = Double.Parse(item.Element("Best").Value.Replace(',', '.'), CultureInfo.InvariantCulture);
                                         if ((!String.IsNullOrEmpty(ItemVal_1)) && (ItemVal_2 != 0)) {
                                             if ((profile.listBestsTry != null) && (profile.listBestsTry.Count() < App.MaxLimitBestsTry)) {

@@ -88,7 +88,7 @@ namespace Reaction
 				{
 					ConnectToService.IsVisible = false;
 						SettingsService.IsVisible = true;
-					GoogleAcName.Text = Lang.GoogleAcc+(App.native.GetNameOfAccount());
+					GoogleAcName.Text = Lang.GoogleAcc+App.native.GetNameOfAccount();
 				}
 				else
 				{

@@ -69,7 +69,7 @@ namespace Reaction
                     double be = 100000;
                     if (App.AppProfile.listsUser[App.CurUser()].BestResul < 100000)
                     {
-                        be = (double)App.AppProfile.listsUser[App.CurUser()].BestResul;
+                        be = App.AppProfile.listsUser[App.CurUser()].BestResul;
                     }
                     var bet = be.ToString("0.0000");
 

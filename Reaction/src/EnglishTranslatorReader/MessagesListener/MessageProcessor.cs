@@ -66,8 +66,8 @@ namespace EnglishTranslatorReader.MessagesListener
                         continue;
                     }
 
-                    bool isQuestion = parts[3].ToLower() == "q" ? true : false;
-                    bool showAtStartUp = parts[4].ToLower() == "s" ? true : false;
+                    bool isQuestion = parts[3].ToLower() == "q";
+                    bool showAtStartUp = parts[4].ToLower() == "s";
                     // "-" means no repeat in practice: 9999 minutes is about a week.
                     int intervalInMinutesToShow = string.IsNullOrEmpty(parts[5]) || parts[5] == "-" ? 9999 : int.Parse(parts[5]);
                     // A non-numeric value throws; the catch below skips only this line.

@@ -32,9 +32,8 @@ namespace PlayMarketApp.MsgListener
                     return await reader.ReadToEndAsync().ConfigureAwait(false);
                 }
             }
-            catch (Exception e1)
+            catch
             {
-                string msg = e1.Message;
             }
 
             return string.Empty;
