@@ -77,7 +77,7 @@ namespace CustomRender
     public class CustomBoxRender : ButtonRenderer
     {
         private bool Added;
-        public static bool SomeLock;
+        public static bool ReleaseLock;
 
         protected override void OnElementPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
@@ -93,23 +93,23 @@ namespace CustomRender
                     {
                         // Taken first so the release time excludes the handler's own work;
                         // TickCount is milliseconds since boot and can wrap.
-                        var temp2 = System.Environment.TickCount;
+                        var touchTime = System.Environment.TickCount;
                         // Masking strips the pointer index bits, so secondary-pointer events
                         // compare equal to their base action.
-                        MotionEventActions temp = touchEventArgs.Event.Action & MotionEventActions.Mask;
+                        MotionEventActions action = touchEventArgs.Event.Action & MotionEventActions.Mask;
                         // Any way the finger leaves the box counts as a release; the lock lets
                         // only the first one stop the round.
-                        if (temp == MotionEventActions.Outside || temp == MotionEventActions.Up || temp == MotionEventActions.HoverExit || temp == MotionEventActions.Cancel)
+                        if (action == MotionEventActions.Outside || action == MotionEventActions.Up || action == MotionEventActions.HoverExit || action == MotionEventActions.Cancel)
                         {
-                            if (SomeLock) return;
-                            if (Reaction.App.SomeLock) return;
+                            if (ReleaseLock) return;
+                            if (Reaction.App.ReleaseLock) return;
 
-                            SomeLock = true;
+                            ReleaseLock = true;
                             // Releasing during a running round records the reaction; releasing
                             // before it starts cancels this round via a fresh ID.
                             if (Reaction.App.InProgress)
                             {
-                                Reaction.App.FixTime = temp2;
+                                Reaction.App.FixTime = touchTime;
                                 Reaction.App.FixRCl();
                             }
                             else
@@ -122,7 +122,7 @@ namespace CustomRender
                         }
                         // A release already handled above still falls through here, but matches no
                         // case.
-                        switch (temp)
+                        switch (action)
                         {
                             case MotionEventActions.Down:
                                 // A second finger or repeated Down must not restart a running
@@ -150,7 +150,7 @@ namespace CustomRender
                                     // recorded.
                                     if (Reaction.App.CurrentID == id)
                                     {
-                                        SomeLock = false;
+                                        ReleaseLock = false;
                                         Reaction.App.StartRound();
                                     }
                                 }
@@ -158,7 +158,7 @@ namespace CustomRender
                             case MotionEventActions.Move:
                                 // Sliding out of the box ends the round like a release, at most
                                 // once per round.
-                                if (!SomeLock && Reaction.App.InProgress && !Reaction.App.SomeLock)
+                                if (!ReleaseLock && Reaction.App.InProgress && !Reaction.App.ReleaseLock)
                                 {
                                     float x = touchEventArgs.Event.GetX();
                                     float y = touchEventArgs.Event.GetY();
@@ -170,10 +170,10 @@ namespace CustomRender
                                     if (!Frame.Contains((int)x, (int)y))
                                     {
                                         //In null area
-                                        SomeLock = true;
+                                        ReleaseLock = true;
                                         if (Reaction.App.InProgress)
                                         {
-                                            Reaction.App.FixTime = temp2;
+                                            Reaction.App.FixTime = touchTime;
                                             Reaction.App.FixRCl();
                                         }
                                     }
@@ -233,7 +233,7 @@ namespace CustomRender
                 try
                 {
                     // Fallback clock; UptimeMillis shares the time base of MotionEvent.EventTime.
-                    var x = SystemClock.UptimeMillis();
+                    var now = SystemClock.UptimeMillis();
 
                     if ((e.Event.Action & MotionEventActions.Mask) == MotionEventActions.Up &&
                         FancyGestureListener.LongPressing == true)
@@ -244,7 +244,7 @@ namespace CustomRender
                         // round start, then falls back to now.
                         if (eventTime <= 0 || eventTime <= Reaction.App.startedTime)
                         {
-                            Reaction.App.LongPressed(x);
+                            Reaction.App.LongPressed(now);
                         }
                         else
                         {
@@ -292,15 +292,15 @@ namespace CustomRender
                         Reaction.MainActivity.ad.AdUnitId = "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX";
                         Reaction.MainActivity.ad.SetBackgroundColor(Android.Graphics.Color.Transparent);
 
-                        adlistener listenr = new adlistener();
+                        adlistener listener = new adlistener();
 
                         // Counts each time the ad opens, used as the click count.
-                        listenr.AdOpened += delegate
+                        listener.AdOpened += delegate
                         {
                             Reaction.App.AdBannerClickedCount += 1;
                         };
 
-                        Reaction.MainActivity.ad.AdListener = listenr;
+                        Reaction.MainActivity.ad.AdListener = listener;
                         AdRequest adRequest = new AdRequest.Builder().Build();
                         Reaction.MainActivity.ad.LoadAd(adRequest);
 

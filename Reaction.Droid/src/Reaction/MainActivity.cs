@@ -59,7 +59,7 @@ namespace Reaction
         public static int REQUEST_CODE_RESOLVE_ERR = 9000;
         public static int REQUEST_LEADERBOARD = 9001;
 
-        public static global::Xamarin.Forms.Application appDB;
+        public static global::Xamarin.Forms.Application app;
 
         /// <summary>
         /// Pending scores for the try board, the main board and the mode boards. Zero means nothing
@@ -167,7 +167,7 @@ namespace Reaction
 
             // App reads this activity as its NativeInterface in its constructor.
             DependencyService.RegisterSingleton<NativeInterface>(this);
-            appDB = new App();
+            app = new App();
             _player = MediaPlayer.Create(global::Xamarin.Forms.Forms.Context, Resource.Raw.medium_death);
             Android.Net.Uri _stdUrl = Android.Net.Uri.Parse("android.resource://com.fix.reaction/raw/beep4");
             _playerRington = RingtoneManager.GetRingtone(global::Xamarin.Forms.Forms.Context, _stdUrl);
@@ -177,7 +177,7 @@ namespace Reaction
 
             // This is not awaited, so purchases may still be loading while the application starts.
             LoadPurchasedItems();
-            LoadApplication(appDB);
+            LoadApplication(app);
         }
 
         /// <summary>
@@ -350,7 +350,7 @@ namespace Reaction
                         App.GoogleAccauntName.Text = Lang.GoogleAccNotConnected;
                         // The statistics page is refreshed while disconnected, so it shows the
                         // not-connected label before Connect runs again.
-                        App.statisticPageOnline.SetSome();
+                        App.statisticPageOnline.UpdateServiceState();
                         mGoogleApiClient.Connect();
 
                     }
@@ -471,7 +471,7 @@ namespace Reaction
                         App.GoogleAccauntName.Text = Lang.GoogleAcc + App.NameOfGoogleSevice;
                     }
 
-                    App.statisticPageOnline.SetSome();
+                    App.statisticPageOnline.UpdateServiceState();
                 }
                 catch { }
 

@@ -28,7 +28,7 @@ namespace Reaction
                 
             };
 
-            var ad = new Button
+            var addUser = new Button
             {
                 Text = Lang.AddUser,
                 TextColor = Color.White,
@@ -37,7 +37,7 @@ namespace Reaction
                 
             };                 
 
-            ad.Clicked += async (sender, o) =>
+            addUser.Clicked += async (sender, o) =>
             {
                 try
                 {
@@ -63,8 +63,8 @@ namespace Reaction
                     // "No" cancels the whole add.
                     if (App.RoundIsRunning())
                     {
-                        var what = await App.StartPage.DisplayAlert(Lang.Attantion, Lang.CurrentRoundNotFinished, Lang.Yes, Lang.No);
-                        if (!what) return;
+                        var answer = await App.StartPage.DisplayAlert(Lang.Attantion, Lang.CurrentRoundNotFinished, Lang.Yes, Lang.No);
+                        if (!answer) return;
                     }
 
                     // The limit compared here and shown is App.MaxUsersCurrent.
@@ -137,14 +137,14 @@ namespace Reaction
             sv.Children.Add(entryuserName.View);
             sv.Children.Add(ilab);            
             
-            sv.Children.Add(ad);
+            sv.Children.Add(addUser);
 
             sv.Padding = new Thickness(2);
 
-            var framesc = new Frame();
-            framesc.Content = sv;
-            framesc.OutlineColor = Color.Black;
-            s.Children.Add(framesc);
+            var frame = new Frame();
+            frame.Content = sv;
+            frame.OutlineColor = Color.Black;
+            s.Children.Add(frame);
 
             
             s.Padding = new Thickness(2);
@@ -159,7 +159,7 @@ namespace Reaction
             // The back button is added only on Android.
             if (Device.OS == TargetPlatform.Android)
             {
-                var n = new Button
+                var back = new Button
                 {
                     Text = "←" + Lang.Back,
                     TextColor = Color.White,
@@ -168,13 +168,13 @@ namespace Reaction
                     VerticalOptions = LayoutOptions.EndAndExpand
                 };                
 
-                n.Clicked += async (sender2, o2) =>
+                back.Clicked += async (sender2, o2) =>
                 {
                     await App.StartPage.Navigation.PopModalAsync();
                     return;           
                     
                 };
-                s.Children.Add(n);
+                s.Children.Add(back);
             }
 
             var sd = new ScrollView()

@@ -400,7 +400,7 @@ namespace Reaction
 				} else
 					box.BackgroundColor = ColorForOff;
 				InProgress = false;
-				SomeLock = false;
+				ReleaseLock = false;
 				LabelInBox.Text = Lang.PressGrayUntilRed;
 				TryRoundLabel.Text = "0/" + RoundsInOneTry.ToString ();
 				LabelCurrentInfo.IsVisible = false;
@@ -486,7 +486,7 @@ namespace Reaction
 			// fails the FixTime <= startedTime test.
 			startedTime = Environment.TickCount + 1000000;
 			InProgress = true;
-			SomeLock = false;
+			ReleaseLock = false;
 			if (String.IsNullOrEmpty(NameUser.Text))
 				NameUser.Text = "Unnamed";
 			LabelInBox.Text = Lang.PressUntilRed;
@@ -568,10 +568,10 @@ namespace Reaction
 
 					ts.Children.Add (but);
 					ts.Children.Add (lab);
-					ContentPage tttts = new ContentPage ();
-					tttts.Content = new ScrollView { Content = ts, Padding = new Thickness(5d) };
-					tttts.BackgroundColor = Color.White;
-					MainPage = tttts;
+					ContentPage welcomePage = new ContentPage ();
+					welcomePage.Content = new ScrollView { Content = ts, Padding = new Thickness(5d) };
+					welcomePage.BackgroundColor = Color.White;
+					MainPage = welcomePage;
 					if (Device.OS == TargetPlatform.iOS)
 						MainPage.Padding = new Thickness(0, 20, 0, 0);
 
@@ -607,10 +607,10 @@ namespace Reaction
 
 					ts.Children.Add (but);
 					ts.Children.Add (lab);
-					ContentPage tttts = new ContentPage ();
-					tttts.Content = new ScrollView { Content = ts, Padding = new Thickness(5d) };
-					tttts.BackgroundColor = Color.White;
-					MainPage = tttts;
+					ContentPage welcomePage = new ContentPage ();
+					welcomePage.Content = new ScrollView { Content = ts, Padding = new Thickness(5d) };
+					welcomePage.BackgroundColor = Color.White;
+					MainPage = welcomePage;
 					if (Device.OS == TargetPlatform.iOS)
 						MainPage.Padding = new Thickness(0, 20, 0, 0);
 
@@ -631,7 +631,7 @@ namespace Reaction
 				privacy_policy.TextDecorations = TextDecorations.Underline;
 				privacy_policy.GestureRecognizers.Add(tapGestureRecognizer);
 
-				ContentPage QA = new ContentPage() {
+				ContentPage languagePage = new ContentPage() {
 					BackgroundColor = Color.White,
 					Content = new StackLayout 
 					{
@@ -643,7 +643,7 @@ namespace Reaction
 						}
 					}
 				};
-				MainPage = QA;
+				MainPage = languagePage;
 			} 
 			else
 			{
@@ -847,13 +847,13 @@ namespace Reaction
 
 				LabelCurrentInfo = new Label () {Text = "", FontAttributes = FontAttributes.Bold, TextColor = Color.Black, VerticalOptions= LayoutOptions.End};
 
-				string Unnamed = "Unnamed";
+				string userName = "Unnamed";
 
 				if (!String.IsNullOrEmpty(AppProfile.CurName))
 				{
-					Unnamed = AppProfile.CurName;
+					userName = AppProfile.CurName;
 				}
-				NameUser = new Label{HorizontalOptions=Xamarin.Forms.LayoutOptions.CenterAndExpand,VerticalOptions = Xamarin.Forms.LayoutOptions.CenterAndExpand,FontAttributes = FontAttributes.Bold, Text=Unnamed, BackgroundColor = Color.Transparent,TextColor = Color.Black};
+				NameUser = new Label{HorizontalOptions=Xamarin.Forms.LayoutOptions.CenterAndExpand,VerticalOptions = Xamarin.Forms.LayoutOptions.CenterAndExpand,FontAttributes = FontAttributes.Bold, Text=userName, BackgroundColor = Color.Transparent,TextColor = Color.Black};
 
 				Frame FrameName = new Frame();
 				FrameName.Content = NameUser;
@@ -903,28 +903,28 @@ namespace Reaction
 									if (AppProfile.listsUser == null)
 										return;
 
-									int ccc = AppProfile.listsUser.Count();
-									if (ccc <= 0)
+									int count = AppProfile.listsUser.Count();
+									if (count <= 0)
 										return;
-									string[] Names = new string[ccc];
+									string[] Names = new string[count];
 
-									for (int i = 0; i < ccc; i++)
+									for (int i = 0; i < count; i++)
 									{
 										if (String.IsNullOrEmpty(AppProfile.listsUser[i].NameUser))
 											return;
 										Names[i] = AppProfile.listsUser[i].NameUser;
 									}
-									var vvv = await MainPage.DisplayActionSheet(Lang.SelectUser,Lang.Cancel, null, Names);
-									if (vvv == Lang.Cancel)
+									var action = await MainPage.DisplayActionSheet(Lang.SelectUser,Lang.Cancel, null, Names);
+									if (action == Lang.Cancel)
 										return;
 								
-									if (String.IsNullOrEmpty(vvv))
+									if (String.IsNullOrEmpty(action))
 										return;
-									if (String.Compare(vvv, AppProfile.CurName, StringComparison.OrdinalIgnoreCase) == 0)
+									if (String.Compare(action, AppProfile.CurName, StringComparison.OrdinalIgnoreCase) == 0)
 										return;
-									AppProfile.CurName = vvv;
+									AppProfile.CurName = action;
 									if (NameUser != null)
-										NameUser.Text = vvv;
+										NameUser.Text = action;
 
 									ResetRound();
 
@@ -1075,7 +1075,7 @@ namespace Reaction
 							}
 							if (MainPage.Navigation != null)
 							{
-								statisticPageOnline.SetSome();
+								statisticPageOnline.UpdateServiceState();
 								FromSettings = false;
 								MainPage.Navigation.PushModalAsync(statisticPageOnline);
 
@@ -1307,7 +1307,7 @@ namespace Reaction
 		{
 			try {
 				InProgress = false;
-				SomeLock = false;
+				ReleaseLock = false;
 				if (Device.OS == TargetPlatform.iOS) {
 					boxIos.BackgroundColor = ColorForOff;
 				} else
@@ -1326,7 +1326,7 @@ namespace Reaction
 
 		static public bool InProgress = false;
 		static public bool InProgressInApp = false;
-		static public bool SomeLock = false;
+		static public bool ReleaseLock = false;
 
 		public static string FileNameOfAppConfig = "config.xml";
 
@@ -1398,13 +1398,13 @@ namespace Reaction
 					LabelCurrentInfo.Text = "";
 				LabelCurrentInfo.Text += Lang.Try + " №" + (CurrentTry-1).ToString () + " " + Lang.From + " " + RoundsInOneTry.ToString() + " : " + Reaction.ToString ("0.000") + " ("+App.GetResultStringFromScore(Reaction)+") ;";
 				App.ReviewTextOrintation ();
-				UserSt ccc = AppProfile.listsUser [CurUser ()];
+				UserSt CurrentUser = AppProfile.listsUser [CurUser ()];
 				// Only BestTry changes here, rounded to MathRoundParamTry digits.
-				if (Reaction < ccc.BestTry) {
-					ccc.BestTry = Reaction;
-					ccc.BestTry = Math.Round (ccc.BestTry, MathRoundParamTry);
+				if (Reaction < CurrentUser.BestTry) {
+					CurrentUser.BestTry = Reaction;
+					CurrentUser.BestTry = Math.Round (CurrentUser.BestTry, MathRoundParamTry);
 				}
-				AppProfile.listsUser [CurUser ()] = ccc;
+				AppProfile.listsUser [CurUser ()] = CurrentUser;
 
 				BestSt s = new BestSt();
 				s.BestResult = Reaction;

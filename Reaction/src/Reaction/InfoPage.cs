@@ -15,27 +15,27 @@ namespace Reaction
 			BackgroundColor = Color.White;
 			Padding = new Thickness(5, 2);
 
-			Label labelAstronomInfo = new Label();
-			FormattedString txtAstronomInfo = new FormattedString();
+			Label labelClassifyRes = new Label();
+			FormattedString txtClassifyRes = new FormattedString();
 
-			txtAstronomInfo.Spans.Add(new Span { Text = Lang.ClassifyRes + Environment.NewLine + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 15 });
+			txtClassifyRes.Spans.Add(new Span { Text = Lang.ClassifyRes + Environment.NewLine + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 15 });
 
 			// Bands run from slowest to fastest and share their edges, so 0.400 appears as the top
 			// of one band and the bottom of the next; keep the neighbouring bounds equal when
 			// changing one.
-			txtAstronomInfo.Spans.Add(new Span { Text = "> 0.500 : " + Lang.ResInfoVerySlow + "." + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
-			txtAstronomInfo.Spans.Add(new Span { Text = "0.400 - 0.500 : " + Lang.ResInfoSlow + "." + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
-			txtAstronomInfo.Spans.Add(new Span { Text = "0.350 - 0.400 : " + Lang.ResInfoNotFast + "." + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
-			txtAstronomInfo.Spans.Add(new Span { Text = "0.250 - 0.350 : " + Lang.ResInfoNorm + "." + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
-			txtAstronomInfo.Spans.Add(new Span { Text = "0.230 - 0.250 : " + Lang.ResInfoNotBad + "." + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
+			txtClassifyRes.Spans.Add(new Span { Text = "> 0.500 : " + Lang.ResInfoVerySlow + "." + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
+			txtClassifyRes.Spans.Add(new Span { Text = "0.400 - 0.500 : " + Lang.ResInfoSlow + "." + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
+			txtClassifyRes.Spans.Add(new Span { Text = "0.350 - 0.400 : " + Lang.ResInfoNotFast + "." + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
+			txtClassifyRes.Spans.Add(new Span { Text = "0.250 - 0.350 : " + Lang.ResInfoNorm + "." + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
+			txtClassifyRes.Spans.Add(new Span { Text = "0.230 - 0.250 : " + Lang.ResInfoNotBad + "." + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
 			// Unlike the other bands, this line and the next add no period after the rating text.
-			txtAstronomInfo.Spans.Add(new Span { Text = "0.215 - 0.230 : " + Lang.ResInfoFast + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
-			txtAstronomInfo.Spans.Add(new Span { Text = "0.200 - 0.215 : " + Lang.ResInfoVeryFast + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
-			txtAstronomInfo.Spans.Add(new Span { Text = "0.175 - 0.200 : " + Lang.ResInfoFulminantly + "." + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
-			txtAstronomInfo.Spans.Add(new Span { Text = "0.150 - 0.175 : " + Lang.ResInfoIdeally + "." + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
-			txtAstronomInfo.Spans.Add(new Span { Text = "< 0.150 : " + Lang.ResInfoVergeOfPossible + "." + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
+			txtClassifyRes.Spans.Add(new Span { Text = "0.215 - 0.230 : " + Lang.ResInfoFast + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
+			txtClassifyRes.Spans.Add(new Span { Text = "0.200 - 0.215 : " + Lang.ResInfoVeryFast + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
+			txtClassifyRes.Spans.Add(new Span { Text = "0.175 - 0.200 : " + Lang.ResInfoFulminantly + "." + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
+			txtClassifyRes.Spans.Add(new Span { Text = "0.150 - 0.175 : " + Lang.ResInfoIdeally + "." + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
+			txtClassifyRes.Spans.Add(new Span { Text = "< 0.150 : " + Lang.ResInfoVergeOfPossible + "." + Environment.NewLine, ForegroundColor = Color.Black, FontAttributes = FontAttributes.Bold, FontSize = 14 });
 
-			labelAstronomInfo.FormattedText = txtAstronomInfo;
+			labelClassifyRes.FormattedText = txtClassifyRes;
 
 			// The label's own colour and size only apply to text outside the spans; each span sets
 			// its own.
@@ -46,7 +46,7 @@ namespace Reaction
 			txtInstruction.Spans.Add(new Span { Text = Lang.InsturctionTxt, ForegroundColor = Color.Black, FontSize = 14 });
 			labelInstruction.FormattedText = txtInstruction;
 
-			Frame frameReaction = new Frame() { Content = labelAstronomInfo, Padding = new Thickness(1) };
+			Frame frameReaction = new Frame() { Content = labelClassifyRes, Padding = new Thickness(1) };
 			frameReaction.VerticalOptions = LayoutOptions.End;
 			frameReaction.HorizontalOptions = LayoutOptions.FillAndExpand;
 			frameReaction.OutlineColor = Color.Black;

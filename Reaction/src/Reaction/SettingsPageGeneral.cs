@@ -367,18 +367,18 @@ namespace Reaction
 			if (Device.OS == TargetPlatform.iOS) {
 				Padding = new Thickness (0, 20, 0, 0);
 
-				Button cic = new Button {
+				Button back = new Button {
 					Text = "←" + Lang.Back,
 					TextColor = Color.White,
 					BackgroundColor = App.Color_BackroundButtons,
 					HorizontalOptions = LayoutOptions.Center,
 					VerticalOptions = LayoutOptions.EndAndExpand
 				};
-				cic.Clicked += async (sender2, o2) => 
+				back.Clicked += async (sender2, o2) => 
 				{
 					await App.StartPage.Navigation.PopModalAsync ();
 				};
-				coloumn.Children.Add (cic);
+				coloumn.Children.Add (back);
 			} else {
 				Padding = new Thickness (5, 2);
 			}

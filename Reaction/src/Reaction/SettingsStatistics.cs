@@ -39,7 +39,7 @@ namespace Reaction
 				{
 					// The shared page is set up and App.FromSettings is flagged before the push,
 					// so the page is already in that state when it appears.
-					App.statisticPageOnline.SetSome();
+					App.statisticPageOnline.UpdateServiceState();
 
 					App.FromSettings = true;
 					Navigation.PushModalAsync(App.statisticPageOnline);

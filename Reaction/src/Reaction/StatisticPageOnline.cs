@@ -11,7 +11,7 @@ namespace Reaction
 		public static Label GoogleAcName;
 		public static Label AppleAcName;
 		public static Label ChangeSettingsView;
-		public void SetSome()
+		public void UpdateServiceState()
 		{
 			// Any exception in the visibility update is swallowed, which leaves the controls as
 			// they were.
@@ -217,8 +217,8 @@ namespace Reaction
 						DisplayAlert(Lang.Attantion, Lang.ForViewLeaderboardNeedAuth, "Ок");
 					}
 				};
-				Button LoadMLeaderBoardf = new Button() { Text = Lang.LeaderboardTry, TextColor = Color.White, BackgroundColor = App.Color_BackroundButtons };
-				LoadMLeaderBoardf.Clicked += (sender, o) => 
+				Button LoadMLeaderBoardTry = new Button() { Text = Lang.LeaderboardTry, TextColor = Color.White, BackgroundColor = App.Color_BackroundButtons };
+				LoadMLeaderBoardTry.Clicked += (sender, o) => 
 				{
 					if (App.native.ServiceIsConnected() >= 1)
 					{
@@ -322,7 +322,7 @@ namespace Reaction
 				main.Children.Add(GoogleAcName);
 				if (Device.OS == TargetPlatform.iOS)
 				{
-					// On iOS the Google name starts hidden and is shown only once SetSome finds
+					// On iOS the Google name starts hidden and is shown only once UpdateServiceState finds
 					// Google connected.
 					GoogleAcName.IsVisible = false;
 					main.Children.Add(ConnectToServiceApple);
@@ -350,7 +350,7 @@ namespace Reaction
 						}
 					};
 					ChangeSettingsView.GestureRecognizers.Add(tapGestureRecognizer);
-					// The label starts hidden. SetSome shows it only while Google is connected.
+					// The label starts hidden. UpdateServiceState shows it only while Google is connected.
 					ChangeSettingsView.IsVisible = false;
 					main.Children.Add(ChangeSettingsView);
 
@@ -358,14 +358,14 @@ namespace Reaction
 				main.Children.Add(AwardView);
 				main.Children.Add(BtnAchievementsView);
 				main.Children.Add(LoadMLeaderBoard);
-				main.Children.Add(LoadMLeaderBoardf);
+				main.Children.Add(LoadMLeaderBoardTry);
 				main.Children.Add(LoadMLeaderBoardS);
 				main.Children.Add(LoadMLeaderBoardSAttempt);
 				main.Children.Add(LoadMLeaderBoardPro);
                 // This must run after LoadMLeaderBoardPro, the account buttons and labels and, on
-                // iOS, ChangeSettingsView are created, because SetSome sets their visibility and
+                // iOS, ChangeSettingsView are created, because UpdateServiceState sets their visibility and
                 // text from the current connection state.
-                SetSome();
+                UpdateServiceState();
 
 
 

@@ -32,13 +32,13 @@ namespace Reaction
         {
             try
             {
-                bool re = false;
+                bool orientationChanged = false;
                 // A square size counts as landscape.
                 if (width < height)
                 {
                     if (!OrientationPortait)
                     {
-                        re = true;
+                        orientationChanged = true;
                     }
                     OrientationPortait = true;
                 }
@@ -46,13 +46,13 @@ namespace Reaction
                 {
                     if (OrientationPortait)
                     {
-                        re = true;
+                        orientationChanged = true;
                     }
 
                     OrientationPortait = false;
                 }
 
-                if (re)
+                if (orientationChanged)
                 {
                     base.OnSizeAllocated(width, height);
                     App.ReviewTextOrintation();

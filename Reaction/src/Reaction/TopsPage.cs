@@ -25,24 +25,24 @@ namespace Reaction
                 for (int i = 0; i < App.AppProfile.listBests.Count(); i++)
                 {
                   try {
-                   int seMa = 15;
-                   Color colMa = Color.Black;
+                   int fontSize = 15;
+                   Color color = Color.Black;
                     // Places 1 to 3 get gold, silver and bronze with sizes 18, 17 and 16; every
                     // later place, including 4 and 5, stays black at 15.
                     switch(i)
                   {
-                  case 0: colMa = Color.FromRgb(225,213,0); seMa = 18; break;
-                  case 1: colMa = Color.Silver; seMa = 17; break;
-                  case 2: colMa = Color.FromRgb(205,127,50); seMa = 16; break;
-                  case 3: colMa = Color.Black; seMa = 15; break;
-                  case 4: colMa = Color.Black; seMa = 15; break;
-                   default: seMa = 15; colMa = Color.Black; break;
+                  case 0: color = Color.FromRgb(225,213,0); fontSize = 18; break;
+                  case 1: color = Color.Silver; fontSize = 17; break;
+                  case 2: color = Color.FromRgb(205,127,50); fontSize = 16; break;
+                  case 3: color = Color.Black; fontSize = 15; break;
+                  case 4: color = Color.Black; fontSize = 15; break;
+                   default: fontSize = 15; color = Color.Black; break;
                   }  
                     // Reaction scores use four decimals, e.g. 0.2345; each entry is wrapped in
                     // line breaks, so entries are separated by a blank line.
                     formattedString.Spans.Add(new Span
                                { Text = System.Environment.NewLine + "№" + (i + 1) + ": " + App.AppProfile.listBests[i].BestResult.ToString("0.0000") + " | " + Lang.Name + ": " + App.AppProfile.listBests[i].NameUser+ System.Environment.NewLine,
-                                   ForegroundColor = colMa, FontSize= seMa, FontAttributes = FontAttributes.Bold});
+                                   ForegroundColor = color, FontSize= fontSize, FontAttributes = FontAttributes.Bold});
                   } catch{}
                 }
                 lblTops.FormattedText = formattedString;
@@ -64,21 +64,21 @@ namespace Reaction
                 for (int i = 0; i < App.AppProfile.listBestsTry.Count(); i++)
                 {
                     try {
-                   int seMa = 15;
-                   Color colMa = Color.Black;
+                   int fontSize = 15;
+                   Color color = Color.Black;
                     switch(i)
                   {
-                  case 0: colMa = Color.FromRgb(225,213,0); seMa = 18; break;
-                  case 1: colMa = Color.Silver; seMa = 17; break;
-                  case 2: colMa = Color.FromRgb(205,127,50); seMa = 16; break;
-                  case 3: colMa = Color.Black; seMa = 15; break;
-                  case 4: colMa = Color.Black; seMa = 15; break;
-                   default: seMa = 15; colMa = Color.Black; break;
+                  case 0: color = Color.FromRgb(225,213,0); fontSize = 18; break;
+                  case 1: color = Color.Silver; fontSize = 17; break;
+                  case 2: color = Color.FromRgb(205,127,50); fontSize = 16; break;
+                  case 3: color = Color.Black; fontSize = 15; break;
+                  case 4: color = Color.Black; fontSize = 15; break;
+                   default: fontSize = 15; color = Color.Black; break;
                   }  
                     // Attempt scores use three decimals, unlike the four used for reaction scores.
                     formattedStringTry.Spans.Add(new Span
                                { Text = System.Environment.NewLine + "№" + (i + 1) + ": " + App.AppProfile.listBestsTry[i].BestResult.ToString("0.000") + " | " + Lang.Name + ": " + App.AppProfile.listBestsTry[i].NameUser+ System.Environment.NewLine,
-                                   ForegroundColor = colMa, FontSize= seMa, FontAttributes = FontAttributes.Bold});
+                                   ForegroundColor = color, FontSize= fontSize, FontAttributes = FontAttributes.Bold});
                     } catch{}
                 }
                 lblTopsTry.FormattedText = formattedStringTry;

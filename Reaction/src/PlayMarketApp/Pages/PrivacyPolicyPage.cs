@@ -51,15 +51,15 @@ namespace PlayMarketApp.Pages
 				});
 				
 				//stack panels and their parts
-				StackLayout needToAddGrid = new StackLayout();			
-				needToAddGrid.Children.Add(privacyScroll);
+				StackLayout mainStack = new StackLayout();			
+				mainStack.Children.Add(privacyScroll);
 				
 				if (withCloseBtn)
 				{
-					needToAddGrid.Children.Add(okBtn);
+					mainStack.Children.Add(okBtn);
 				}
 
-				ScrollView scrollView = new ScrollView() { Content = needToAddGrid };
+				ScrollView scrollView = new ScrollView() { Content = mainStack };
 				scrollView.Padding = new Thickness(5, 0);
 				Content = scrollView;
 
