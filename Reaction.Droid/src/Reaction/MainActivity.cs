@@ -13,27 +13,18 @@ using Android.Views;
 using Android.Widget;
 using Android.OS;
 
-using Android.Content; //use if inside an Activity
-using Android.App;
 using Android.Media;
 using System.Timers;
 using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 
-using System.Collections.Generic;
 using Android.Gms.Ads;
-using Android.Views;
-using Android.Widget;
 using Android.Gms.Common.Apis;
 using Android.Gms.Common;
-using Android.Runtime;
 using Android.Graphics;
 
-using Android.Gms.Common.Apis;
-using Android.Gms.Common;
 using Android.Gms.Games.LeaderBoard;
 using Android.Gms.Games.MultiPlayer;
 using Android.Gms.Games.MultiPlayer.TurnBased;
-using Android.Runtime;
 using Android.Gms.Games;
 using MR.Gestures;
 
